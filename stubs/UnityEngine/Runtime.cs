@@ -92,14 +92,14 @@ namespace UnityEngine
         public static void Frame()
         {
             time += Step;
-            foreach (var b in Behaviours().Where(b => !b.started))
+            foreach (var b in Live<MonoBehaviour>().Where(b => !b.started))
             {
                 b.started = true;
                 Call(b, "Start", null);
             }
             if (Time.timeScale > 0)
             {
-                foreach (var b in Behaviours().Where(b => b.started))
+                foreach (var b in Live<MonoBehaviour>().Where(b => b.started))
                     Call(b, "FixedUpdate", null);
                 foreach (var body in Live<Rigidbody2D>().Where(r => !r.isKinematic))
                 {
@@ -113,7 +113,7 @@ namespace UnityEngine
                 if (p.period > 0) p.due += p.period; else invokes.Remove(p);
                 Send(p.target.gameObject, p.method, null);
             }
-            foreach (var b in Behaviours().Where(b => b.started))
+            foreach (var b in Live<MonoBehaviour>().Where(b => b.started))
                 Call(b, "Update", null);
             foreach (var a in Live<Animator>().Where(a => a.eventFunction != null && !a.fired && time - a.gameObject.born >= a.eventTime - Slack))
             {
@@ -131,7 +131,6 @@ namespace UnityEngine
         }
 
         internal static List<T> Live<T>() => objects.Where(o => o.Live).SelectMany(o => o.components.OfType<T>()).ToList();
-        static List<MonoBehaviour> Behaviours() => Live<MonoBehaviour>();
 
         internal static void Send(GameObject target, string method, object argument)
         {
