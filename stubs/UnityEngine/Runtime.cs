@@ -47,10 +47,8 @@ namespace UnityEngine
         // An empty world: every object gone, time 0, timeScale 1, no input held, PlayerPrefs read again.
         public static void Reset()
         {
-            objects.ToList().ForEach(Kill);
-            objects.Clear();
-            doomed.Clear();
-            invokes.Clear();
+            doomed.UnionWith(objects);
+            Sweep();
             touching.Clear();
             time = 0;
             Time.timeScale = 1;
