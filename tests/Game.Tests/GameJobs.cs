@@ -58,9 +58,11 @@ public class GameJobs
         return GameObject.Find("Player");
     }
 
-    // Has the spawner make its thing, as its InvokeRepeating would, and lets it swim in for 0.3 s.
+    // Has the spawner make its thing, as its InvokeRepeating would, and lets it swim in for 0.3 s
+    // while the swimmer waits at its start, out of the way.
     static GameObject Spawn(string spawner, string method, string clone)
     {
+        GameObject.Find("Player").transform.position = new Vector3(-5, 0, 0);
         GameObject.Find(spawner).SendMessage(method);
         Runtime.Run(0.3f);
         return GameObject.Find(clone);
