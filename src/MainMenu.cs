@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class MainMenu : MonoBehaviour {
 
-    private string clickedItem ;
+    private string clickedItem = string.Empty;
     private string releasedItem;
     private GameObject temp;
     private Vector3 originalScale;

@@ -140,7 +140,11 @@ public class GameJobs
     [Fact]
     public void Play_button_shrinks_while_held_and_a_full_click_starts_a_new_run()
     {
-        ToMenu();
+        Runtime.Load(0);
+        Runtime.Press(400, 240);
+        Runtime.Run(2.1f);
+        Runtime.Release(400, 240);
+        Assert.Equal(1, Application.loadedLevel);
         var play = GameObject.Find("ButtonPlay").transform;
         Runtime.Press(400, 240);
         Assert.Equal(0.8f, play.localScale.x, 4);
