@@ -4,7 +4,7 @@ public class MainMenu : MonoBehaviour {
 
     private string clickedItem = string.Empty;
     private string releasedItem;
-    private GameObject temp;
+    private GameObject pressedButton;
     private Vector3 originalScale;
     
     private Transform soundOff, musicOff;
@@ -50,9 +50,9 @@ public class MainMenu : MonoBehaviour {
 
             // Only the Play button shrinks to 80% while held, as press feedback.
             if (clickedItem.Equals("ButtonPlay")) {
-                temp = GameObject.Find(clickedItem);
-                originalScale = temp.transform.localScale;
-                temp.transform.localScale *= 0.8f;
+                pressedButton = GameObject.Find(clickedItem);
+                originalScale = pressedButton.transform.localScale;
+                pressedButton.transform.localScale *= 0.8f;
             }
 
         }
@@ -62,10 +62,10 @@ public class MainMenu : MonoBehaviour {
 
             releasedItem = RaycastFunction(Input.mousePosition);
 
-            // temp keeps its last button, so that button's saved scale is restored on every
+            // pressedButton keeps the last button pressed, so its saved scale is restored on every
             // release.
-            if (temp != null) {
-                temp.transform.localScale = originalScale;
+            if (pressedButton != null) {
+                pressedButton.transform.localScale = originalScale;
             }
 
             // An action fires only when press and release hit the same collider, so dragging off a
