@@ -20,7 +20,7 @@ public class Player : MonoBehaviour {
     private Transform textHolder;
     private string clickedItem = string.Empty;
     private string releasedItem;
-    private GameObject temp;
+    private GameObject pressedButton;
     private Vector3 originalScale;
     /// <summary>
     /// Guards the edge check so one exit costs one life rather than one per frame.
@@ -64,9 +64,9 @@ public class Player : MonoBehaviour {
             // Preverja dotik na gumb
             clickedItem = RaycastFunction(Input.mousePosition);
             if (clickedItem.Equals("ButtonHome")) {
-                temp = GameObject.Find(clickedItem);
-                originalScale = temp.transform.localScale;
-                temp.transform.localScale *= 0.8f;
+                pressedButton = GameObject.Find(clickedItem);
+                originalScale = pressedButton.transform.localScale;
+                pressedButton.transform.localScale *= 0.8f;
             }
 
             // After game over, gameActive is false, so touches no longer move the swimmer.
@@ -116,8 +116,8 @@ public class Player : MonoBehaviour {
         else if (Input.GetMouseButtonUp(0)) {
 
             releasedItem = RaycastFunction(Input.mousePosition);
-            if (temp != null) {
-                temp.transform.localScale = originalScale;
+            if (pressedButton != null) {
+                pressedButton.transform.localScale = originalScale;
             }
 
             // Home acts only if pressed and released on it. Time.timeScale goes back to 1 because
@@ -326,9 +326,9 @@ public class Player : MonoBehaviour {
 
             try
             {
-                using (AndroidJavaClass Player = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
+                using (AndroidJavaClass unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
                 {
-                    using (AndroidJavaObject javaActivity = Player.GetStatic<AndroidJavaObject>("currentActivity"))
+                    using (AndroidJavaObject javaActivity = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity"))
                     {
                         javaActivity.Call("ShowInterstitial");
                     }
